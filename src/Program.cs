@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 class Program {
-    public static void Main() {
+    public static void Main(string[] args) {
         //считывание данных с файла
         System.Diagnostics.Trace.Listeners.AddRange(new
         System.Diagnostics.TextWriterTraceListener[] {
@@ -10,6 +10,7 @@ class Program {
         });
         Console.ReadKey();
         Program porod = new Program();
+        if (args.Length > 0) porod.path = args[0]; //путь к файлу данных из первого аргумента
         porod.Readdatas();
         porod.CheckProduct();
     }
@@ -17,7 +18,7 @@ class Program {
     public void Readdatas() {
         string[] pp1;
         //читает файл и построчно присваивает значение в prdroduct
-        pp1 = File.ReadAllLines("\\\\fileserver.example\\RDP\\31П\\ПетровПП\\Desktop\\data.txt");
+        pp1 = File.ReadAllLines(path);
         System.Diagnostics.Trace.WriteLine("данные считанны");
 
 		product = new string[pp1.Length];
@@ -48,6 +49,7 @@ class Program {
         System.Diagnostics.Trace.Flush();
     }
     public string[] product;
+    public string path = "\\\\fileserver.example\\RDP\\31П\\ПетровПП\\Desktop\\data.txt";
 
 
 
