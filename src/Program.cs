@@ -36,13 +36,14 @@ class Program {
 			np.CheckBrak(elementOfproduct);
         };
         System.Diagnostics.Trace.WriteLine("Осуществлена проверка на брак");
-        foreach (string c in elementOfproduct) {
-            s = s + c + " ";
-        }
 		np.ProcentBrak();
         System.Diagnostics.Trace.WriteLine("Осуществлена вывод процента");
         for (int i = 0; i < product.Length; i++) {
             elementOfproduct = product[i].Split(';');
+            s = ""; //поля своей трубы
+            foreach (string c in elementOfproduct) {
+                s = s + c + " ";
+            }
             Console.WriteLine(s+"  вес равен" +np.weights(elementOfproduct));
         }
         System.Diagnostics.Trace.WriteLine("Осуществлена вывод веса");

@@ -60,6 +60,7 @@ public class ProgramTests {
         string output = Run("PN10;4000;32;3.3", "PN25;4000;50;8.4;1");
         Assert.Contains("PN10 4000 32 3.3  -> соответствует", output);
         Assert.Contains("Процент брака PN25 составляет0", output);
+        Assert.Contains("PN10 4000 32 3.3   вес равен" + new Program().weights("PN10;4000;32;3.3".Split(';')), output);
         Assert.Contains("PN25 4000 50 8.4 1   вес равен" + new Program().weights("PN25;4000;50;8.4;1".Split(';')), output);
     }
 }
