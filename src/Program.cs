@@ -244,10 +244,10 @@ class Program {
         b = Double.Parse(myArray[2]);
         c = Double.Parse(myArray[1]);
         if (myArray.Length == 5) {
-            weight = 3.141592653589793 * pt * a * (b - a) * c;
+            weight = Math.PI * pt * a * (b - a) * c;
         }
         else
-            weight = 3.141592653589793 * ps * a * (b - a) * c;
+            weight = Math.PI * ps * a * (b - a) * c;
         return weight;
     }
     public double brakPN10 = 0;
