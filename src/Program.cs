@@ -224,13 +224,13 @@ class Program {
         double d = 0;
       
         a=brakPN10/PN10*100;
-        Console.WriteLine(("Процент брака PN10 составляет" + a)); 
+        Console.WriteLine("Процент брака PN10 составляет" + a); 
         b = brakPN16/PN16 * 100;
-        Console.WriteLine(("Процент брака PN16 составляет" + b));
+        Console.WriteLine("Процент брака PN16 составляет" + b);
         c = brakPN20/PN20 * 100;
-        Console.WriteLine(("Процент брака PN20 составляет" + c));
+        Console.WriteLine("Процент брака PN20 составляет" + c);
         d = brakPN25/PN25 * 100;
-        Console.WriteLine(("Процент брака PN25 составляет" + d));
+        Console.WriteLine("Процент брака PN25 составляет" + d);
 
     }
     public double weights(string[] myArray) {
