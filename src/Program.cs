@@ -9,22 +9,22 @@ class Program {
      new System.Diagnostics.TextWriterTraceListener(System.IO.Directory.GetCurrentDirectory()+"/debug.txt"),
         });
         Console.ReadKey();
-        Program porod = new Program();
-        if (args.Length > 0) porod.path = args[0]; //путь к файлу данных из первого аргумента
-        porod.Readdatas();
-        porod.CheckProduct();
+        Program program = new Program();
+        if (args.Length > 0) program.path = args[0]; //путь к файлу данных из первого аргумента
+        program.Readdatas();
+        program.CheckProduct();
     }
 
     public void Readdatas() {
-        string[] pp1;
+        string[] lines;
         //читает файл и построчно присваивает значение в prdroduct
-        pp1 = File.ReadAllLines(path);
+        lines = File.ReadAllLines(path);
         System.Diagnostics.Trace.WriteLine("данные считанны");
 
-		product = new string[pp1.Length];
+		product = new string[lines.Length];
         //построчно запись параметров товара из файла в массив именем product в память для обработки
-        for (int i = 0; i < pp1.Length; i++) {
-            product[i] = pp1[i];
+        for (int i = 0; i < lines.Length; i++) {
+            product[i] = lines[i];
         }
     }
     public void CheckProduct() {

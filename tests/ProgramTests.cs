@@ -10,10 +10,10 @@ public class ProgramTests {
         File.WriteAllLines(file, lines);
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        Program porod = new Program();
-        porod.path = file;
-        porod.Readdatas();
-        porod.CheckProduct();
+        Program program = new Program();
+        program.path = file;
+        program.Readdatas();
+        program.CheckProduct();
         File.Delete(file);
         return output.ToString();
     }
